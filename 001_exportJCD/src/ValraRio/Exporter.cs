@@ -5,9 +5,7 @@
 using System.Runtime.Loader;
 using Microsoft.Win32.SafeHandles;
 using Rhino;
-using Rhino.Display;
 using Rhino.Geometry;
-using Rhino.Render;
 using Rhino.FileIO;
 
 

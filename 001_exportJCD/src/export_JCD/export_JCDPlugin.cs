@@ -20,6 +20,7 @@ namespace export_JCD;
 ///</summary>
 public class export_JCDPlugin : FileExportPlugIn {
   public export_JCDPlugin() {
+    // Rhino creates the single instance, so the constructor publishes it here.
     // Instance stays null until Rhino has run this constructor.
     Instance = this;
   }
@@ -33,6 +34,7 @@ public class export_JCDPlugin : FileExportPlugIn {
 
   protected override FileTypeList AddFileTypes(FileWriteOptions options) {
     var rc = new FileTypeList();
+    // The extension is given without a leading dot.
     rc.AddFileType("ValraRio JewelCAD (*.jcd)", "jcd");
     return rc;
   }
