@@ -35,6 +35,7 @@ namespace ValraRio
     protected override FileTypeList AddFileTypes(FileReadOptions options)
     {
       var list = new FileTypeList();
+      // Registers both "jcd" and "bak" extensions under one file type entry.
       // One entry covers both extensions, so a .bak file is read exactly like a .jcd file.
       list.AddFileType("ValraRio JewelCAD (*.jcd)", "jcd", "bak");
       return list;

@@ -1,0 +1,6 @@
+namespace ValraRio.FileIO
+{
+    public class FileJcdReadOptions
+    {
+    }
+}
