@@ -22,7 +22,7 @@ namespace System.Text.Runtime
             }
             );
 
-            return rc == 0 ? false : true;
+            return rc != 0;
         }
     }
 }
