@@ -20,7 +20,7 @@ namespace System.Text.Runtime
 
                 // The selection flag is passed as 1 for selected objects only and 0 for the whole
                 // model.
-                rc = DFunc.FileJcdExport(filename, index, doc.RuntimeSerialNumber, o, options.WriteSelectedObjectsOnly ? (uint)1 : (uint)0);
+                rc = DFunc.FileJcdExport(filename, index, doc.RuntimeSerialNumber, o, options.WriteSelectedObjectsOnly ? 1u : 0u);
             }, !options.WriteSelectedObjectsOnly);
             // rc stays -1 when the window reports export == 0 or never invokes the callback; this
             // assumes ShowWindow runs the callback before returning.
